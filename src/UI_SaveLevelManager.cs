@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Level slot list that greys out empty slots when loading and enables all slots when saving.
+/// </summary>
+public class UI_SaveLevelManager : MonoBehaviour
+{
+
+    public GameObject[] levels;
+    public static string regime;
+    private int retur;
+
+    void Awake()
+    {
+    
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+        for (int i = 0; i < levels.Length; i++)
+        {
+            // Slot i maps to key "Levels" + (i+1), so the first button is "Levels1".
+            if (PlayerPrefs.HasKey("Levels" + (i + 1)))
+            {
+                levels[i].GetComponent<Text>().color = Color.white;
+            }
+        }
+    }
+    public void СheckLevel()
+    {
+        for (int i = 0; i < levels.Length; i++)
+        {
+            if (PlayerPrefs.HasKey("Levels" + (i + 1)))
+            {
+                levels[i].GetComponent<Text>().color = Color.white;
+            }
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // retur stops the loop from running every frame; it runs again only when the mode changes.
+        if (regime == "LoadLevel" && retur != 1)
+        {
+            for (int i = 0; i < levels.Length; i++)
+            {
+                if (!PlayerPrefs.HasKey("Levels" + (i + 1)))
+                {
+                    levels[i].GetComponent<Button>().interactable = false;
+                }
+            }
+            retur = 1;
+        }
+
+        if (regime == "SaveLevel" && retur != 2)
+        {
+            for (int i = 0; i < levels.Length; i++)
+            {
+                if (!PlayerPrefs.HasKey("Levels" + (i + 1)))
+                {
+                    // In save mode, empty slots are turned back on so a new save can go there.
+                    levels[i].GetComponent<Button>().interactable = true;
+                }
+            }
+            retur = 2;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Marks saved level slots white; the key numbering starts from 1, as in the save manager.
+/// </summary>
+public class UI_СheckLevelColor : MonoBehaviour
+{
+
+    public GameObject[] levels;
+
+    // Use this for initialization
+    void Start()
+    {
+        СheckLevel();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void СheckLevel()
+    {
+        for (int i = 0; i < levels.Length; i++)
+        {
+            if (PlayerPrefs.HasKey("Levels" + (i + 1)))
+            {
+                levels[i].GetComponent<Text>().color = Color.white;
+            }
+        }
+    }
+}
