@@ -47,6 +47,7 @@ public class TextLibrary : MonoBehaviour
         // stored, a later change of system language is ignored.
         if (!PlayerPrefs.HasKey("LoadLanguage"))
         {
+            option = 1;
             // Comparison is against the SystemLanguage enum name, so only exactly English,
             // Ukrainian and Russian map to their own codes.
             if (Application.systemLanguage.ToString() == "English")
