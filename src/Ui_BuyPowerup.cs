@@ -68,17 +68,16 @@ public class Ui_BuyPowerup : MonoBehaviour
 
     private void ButtonActivation()
     {
-        // A price equal to the balance also turns the button off, so 50 coins cannot buy an item
-        // priced 50.
-        if (GameManager.KaskaPrice >= Coins) BuyKaska.interactable = false;
+        // Only a price above the balance turns the button off, so 50 coins can buy an item priced 50.
+        if (GameManager.KaskaPrice > Coins) BuyKaska.interactable = false;
         else BuyKaska.interactable = true;
-        if (GameManager.TimerPrice >= Coins) BuyTimer.interactable = false;
+        if (GameManager.TimerPrice > Coins) BuyTimer.interactable = false;
         else BuyTimer.interactable = true;
-        if (GameManager.LopataPrice >= Coins) BuyLopata.interactable = false;
+        if (GameManager.LopataPrice > Coins) BuyLopata.interactable = false;
         else BuyLopata.interactable = true;
-        if (GameManager.BombaPrice >= Coins) BuyBomba.interactable = false;
+        if (GameManager.BombaPrice > Coins) BuyBomba.interactable = false;
         else BuyBomba.interactable = true;
-        if (GameManager.LifePrice >= Coins) BuyLife.interactable = false;
+        if (GameManager.LifePrice > Coins) BuyLife.interactable = false;
         else BuyLife.interactable = true;
     }
 }
