@@ -24,6 +24,6 @@ public class MultimediaSceneController : MonoBehaviour
 
 	public void SaveScreenshot()
 	{
-	
+		WSAMultimediaManager.SaveScreenshot();
 	}
 }
