@@ -41,4 +41,16 @@ public class ChekActivePowerupButton : MonoBehaviour
         BombaText.text = "X" + GameManager.Bomba.ToString();
         LifePowerUpText.text = "X" + GameManager.LifePowerUp.ToString();
     }
+
+    /// <summary>
+    /// The buttons' handler, by Powerup type: takes one from that stock and drops the matching
+    /// pick-up on the player, so Powerup applies it.
+    /// </summary>
+    public void UsePowerup(int type)
+    {
+        string[] stock = { "Kaska", "Timer", "Lopata", "", "Bomba", "LifePowerUp" };
+        PlayerPrefs.SetInt(stock[type], PlayerPrefs.GetInt(stock[type]) - 1);
+        Transform player = FindObjectOfType<PlayerController>().transform;
+        Instantiate(FindObjectOfType<LevelManager>().powerups[type], player.position, player.rotation);
+    }
 }
