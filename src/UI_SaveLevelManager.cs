@@ -39,6 +39,16 @@ public class UI_SaveLevelManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The slot buttons' handler: saves the editor's level under the slot's key, or loads that slot
+    /// into the editor.
+    /// </summary>
+    public void LevelSlot(int slot)
+    {
+        if (regime == "SaveLevel") { PlayerPrefs.SetString("Levels" + slot, CreateLevelBoard.LvlString); СheckLevel(); }
+        if (regime == "LoadLevel") { CreateLevelBoard.LvlString = PlayerPrefs.GetString("Levels" + slot); FindObjectOfType<CreateLevelBoard>().LoadLvlForPlayerPrefs(); }
+    }
+
     // Update is called once per frame
     void Update()
     {

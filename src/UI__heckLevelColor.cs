@@ -21,6 +21,14 @@ public class UI_СheckLevelColor : MonoBehaviour
 
     }
 
+    /// <summary>
+    /// The list's play and edit buttons store the chosen slot, 0 for a new level, for CreateLevelBoard.
+    /// </summary>
+    public void LevelsEditLoad(int slot)
+    {
+        PlayerPrefs.SetInt("LevelsEditLoad", slot);
+    }
+
     public void СheckLevel()
     {
         for (int i = 0; i < levels.Length; i++)
