@@ -216,12 +216,11 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
     {
-        public static Scene GetActiveScene() { return new Scene { name = Host.SceneName(Host.scene), buildIndex = Host.scene }; }
+        public static Scene GetActiveScene() { return new Scene { name = Host.SceneName(Host.scene) }; }
         public static void LoadScene(string sceneName) { Host.pending = Host.SceneIndex(sceneName); }
     }
 }
