@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -50,8 +51,10 @@ public static class Game
         {
             case "": return "";
             case "run":
-                Host.Frames(arg == null ? 1 : int.TryParse(arg, out n) && n > 0 ? n : 0);
-                return arg == null || int.TryParse(arg, out n) && n > 0 ? "" : "run takes a number of frames\n";
+                n = 1;
+                if (arg != null && (!int.TryParse(arg, out n) || n < 1)) return "run takes a number of frames\n";
+                Host.Frames(n);
+                return "";
             case "click": return Click(arg);
             case "press":
             case "release":
@@ -70,7 +73,7 @@ public static class Game
                 return "";
             case "slide":
                 Slider slider = Widget<Slider>(arg);
-                if (slider == null || w.Length < 3 || !float.TryParse(w[2], out float value)) return "slide takes a slider here and a value\n";
+                if (slider == null || w.Length < 3 || !float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float value)) return "slide takes a slider here and a value\n";
                 slider.value = Math.Max(0, Math.Min(1, value));
                 return "";
             case "send":
