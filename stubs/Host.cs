@@ -105,10 +105,10 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children.ToList()) Wake(child.gameObject);
         }
 
-        /// <summary>Calls a message by name, private methods included; returns whether the script has it.</summary>
-        internal static bool Call(MonoBehaviour b, string message, object arg = null)
+        /// <summary>Calls a message by name, private methods included, when the script has it.</summary>
+        internal static void Call(MonoBehaviour b, string message, object arg = null)
         {
-            string key = b.GetType().FullName + "." + message;
+            string key = b.GetType().FullName + "." + message + (arg == null ? "()" : "(arg)");
             if (!methods.TryGetValue(key, out MethodInfo m))
             {
                 for (Type t = b.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -116,14 +116,13 @@ namespace UnityEngine
                         .FirstOrDefault(x => x.Name == message && x.GetParameters().Length == (arg == null ? 0 : 1));
                 methods[key] = m;
             }
-            if (m == null) return false;
+            if (m == null) return;
             try { m.Invoke(b, arg == null ? null : new[] { arg }); }
             catch (TargetInvocationException e)
             {
                 Errors.Add(e.InnerException);
                 Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " in " + b.GetType().Name + "." + message);
             }
-            return true;
         }
 
         static void Kill(Object o)
