@@ -161,7 +161,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return Host.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            return Host.Live().LastOrDefault(g => g.name == name && g.activeInHierarchy);
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -80,6 +81,22 @@ public class WaveTests : GameTest
         Assert.Equal(8, Application.loadedLevel);
         Assert.Equal(0, LevelManager.TanksKills);
         Assert.False(Find<LevelManager>().gameOver);
+    }
+
+    [Fact]
+    public void ABonusLifeInACustomLevelBringsBackTheLevelDrawnInTheEditor()
+    {
+        PlayerPrefs.SetString("Levels1", string.Concat(Enumerable.Repeat("0/", 15)) + "9/" + string.Concat(Enumerable.Repeat("0/", 179)));
+        Open(7);
+        Click("Play1");
+        Host.Frames(3);
+        Object.Destroy(Find<PlayerController>().gameObject);
+        Host.Frames(54);
+        Assert.Null(GameObject.Find("BigMetal(Clone)"));
+
+        Click("BonusLife");
+        Host.Frames(2);
+        Assert.NotNull(GameObject.Find("BigMetal(Clone)"));
     }
 
     [Fact]
