@@ -9,9 +9,10 @@ public class GameOverScreen : MonoBehaviour {
     public Text ScoreText;
     public static GameObject[] enem;
     private GameObject[] enemSpawner;
+    private int killsRecorded;
 
-    // Use this for initialization
-    void Start()
+    // Runs each time the screen is shown, so a game over after a revive shows and records again.
+    void OnEnable()
     {
         // Scene 10 shows no coin line.
         if (Application.loadedLevel == 10)
@@ -26,7 +27,9 @@ public class GameOverScreen : MonoBehaviour {
 
         }
 
-        PlayerPrefs.SetInt("TotaltankKill", PlayerPrefs.GetInt("TotaltankKill") + LevelManager.TanksKills);
+        // Only the kills since the last showing are added, so a revive does not count them twice.
+        PlayerPrefs.SetInt("TotaltankKill", PlayerPrefs.GetInt("TotaltankKill") + LevelManager.TanksKills - killsRecorded);
+        killsRecorded = LevelManager.TanksKills;
 
 
         // The best kill count is kept per level and mode; a run that is in neither mode records

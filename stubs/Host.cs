@@ -96,13 +96,14 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Running()) if (b.started && Runs(b)) Call(b, message);
         }
 
-        /// <summary>Awake, once, for each script of an active object in the scene.</summary>
-        internal static void Wake(GameObject go)
+        /// <summary>Awake and OnEnable, once, for each script of an active object in the scene; OnEnable again when it is switched back on.</summary>
+        internal static void Wake(GameObject go, bool switchedOn = false)
         {
             if (!go.InScene || !go.activeInHierarchy) return;
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
-                if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
-            foreach (Transform child in go.transform.children.ToList()) Wake(child.gameObject);
+                if (!b.awoken) { b.awoken = true; Call(b, "Awake"); Call(b, "OnEnable"); }
+                else if (switchedOn) Call(b, "OnEnable");
+            foreach (Transform child in go.transform.children.ToList()) Wake(child.gameObject, switchedOn);
         }
 
         /// <summary>Calls a message by name, private methods included, when the script has it.</summary>

@@ -129,8 +129,9 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            bool was = activeInHierarchy;
             active = value;
-            if (value) Host.Wake(this);
+            if (value) Host.Wake(this, !was);
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }

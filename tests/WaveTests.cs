@@ -74,8 +74,12 @@ public class WaveTests : GameTest
         Assert.NotNull(GameObject.Find("Board"));
         Assert.NotNull(Find<PlayerController>());
 
+        Enemy().Kill();
         lm.GameOver();
         Host.Frames(51);
+        Assert.Equal("Wave STAY: 0\nTANKS Kills: 3\nCOINS EARN: 0", Text("Score"));
+        Assert.Equal(3, PlayerPrefs.GetInt("TotaltankKill"));
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Enemy"));
         Click("Restart");
         Host.Frames(2);
         Assert.Equal(8, Application.loadedLevel);
