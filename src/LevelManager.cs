@@ -193,6 +193,9 @@ public class LevelManager : MonoBehaviour {
             }
         Board.SetActive(true);
             SoundHandler.Music.Play();
+            // GameOverScreen froze time and muted audio; the revived round runs and sounds again.
+            Time.timeScale = 1;
+            AudioListener.volume = 1;
             eagle.GetComponent<SpriteRenderer>().enabled = true;
             deadEagle.GetComponent<SpriteRenderer>().enabled = false;
             gameOver = false;
