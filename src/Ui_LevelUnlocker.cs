@@ -56,7 +56,8 @@ public class Ui_LevelUnlocker : MonoBehaviour
         // next costs 300.
         UnlockNextLevelText.text = TextLibrary.load[36] + "\n" + GameManager.UnlockLevelPrice * Unlocker + " " + TextLibrary.load[34];
         CoinsText.text = TextLibrary.load[12] + ": " + GameManager.Coins.ToString();
-        if (GameManager.UnlockLevelPrice * Unlocker > GameManager.Coins) UnlockNextLevel.interactable = false;
+        // Off when the price is above the coins, or when every level button is already unlocked.
+        if (GameManager.UnlockLevelPrice * Unlocker > GameManager.Coins || Unlocker >= Levels.Length) UnlockNextLevel.interactable = false;
         else UnlockNextLevel.interactable = true;
     }
 

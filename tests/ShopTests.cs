@@ -60,7 +60,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void TheUnlockIsOffWhenItsPriceIsAboveTheCoinsAndEachListCountsItsOwnLevels()
+    public void TheUnlockIsOffWhenItsPriceIsAboveTheCoinsOrNoLevelIsLeftAndEachListCountsItsOwnLevels()
     {
         PlayerPrefs.SetInt("Coins", 39);
         PlayerPrefs.SetInt("NewLevels", 2);
@@ -69,5 +69,10 @@ public class ShopTests : GameTest
         Assert.True(Button("Level2").interactable);
         Assert.Equal(1, Levels.newlevelload);
         Assert.Equal(0, ClassicLevels.classiclevelload);
+
+        PlayerPrefs.SetInt("Coins", 1000);
+        PlayerPrefs.SetInt("NewLevels", 15);
+        Host.Frames(2);
+        Assert.False(Button("UnlockNextLevel").interactable);
     }
 }
