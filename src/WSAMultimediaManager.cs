@@ -6,6 +6,8 @@ using SA.Models;
 /// </summary>
 public class WSAMultimediaManager
 {
+    private static ScreenshotMaker maker;
+
     public static void PickImageFromGallery()
     {
        
@@ -15,8 +17,9 @@ public class WSAMultimediaManager
 
     public static void SaveScreenshot()
     {
-        ScreenshotMaker.Create().OnScreenshotReady += ScreenshotReady;
-        ScreenshotMaker.Create().GetScreenshot();
+        maker = ScreenshotMaker.Create();
+        maker.OnScreenshotReady += ScreenshotReady;
+        maker.GetScreenshot();
     }
 
     private static void ScreenshotReady(Texture2D screenshot)
@@ -25,6 +28,6 @@ public class WSAMultimediaManager
 
         Debug.Log ("[ScreenshotReady]");
 
-        ScreenshotMaker.Create().OnScreenshotReady -= ScreenshotReady;
+        maker.OnScreenshotReady -= ScreenshotReady;
     }
 }

@@ -29,10 +29,10 @@ namespace SA.Models
 {
     public class ScreenshotMaker
     {
-        static ScreenshotMaker maker;
         public event Action<Texture2D> OnScreenshotReady;
 
-        public static ScreenshotMaker Create() { return maker ?? (maker = new ScreenshotMaker()); }
+        /// <summary>A new maker on each call.</summary>
+        public static ScreenshotMaker Create() { return new ScreenshotMaker(); }
 
         /// <summary>Takes a blank picture of the screen's size and hands it on.</summary>
         public void GetScreenshot()
