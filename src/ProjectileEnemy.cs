@@ -56,6 +56,8 @@ public class ProjectileEnemy : MonoBehaviour
 
         if (other.gameObject.tag == "Player")
         {
+            // The tank hit now, which may be a respawn made after this shell was fired.
+            player = other.GetComponent<PlayerController>();
 
             // A player with three stars absorbs one hit and loses all stars instead of being
             // destroyed; an invincible player takes neither.
