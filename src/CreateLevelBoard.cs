@@ -79,7 +79,7 @@ public class CreateLevelBoard : MonoBehaviour {
 
 	/// <summary>
 	/// Writes MapElement under the cursor, moves one column right, wrapping to the next row at
-	/// column 15, then redraws the board.
+	/// column 15 and from the last row back to the first, then redraws the board.
 	/// </summary>
 	private void EnrerSprite()
 	{
@@ -88,7 +88,7 @@ public class CreateLevelBoard : MonoBehaviour {
         if (ArrayIndexY != 13 && ArrayIndexX != 15 ) {Destroy(GameObject.Find("Board")); }
         CreateLevel[ArrayIndexY,ArrayIndexX] = MapElement;
         ArrayIndexX++;
-        if (ArrayIndexX == 15) { ArrayIndexX = 0; CursX = 0; ArrayIndexY++; CursY++; }
+        if (ArrayIndexX == 15) { ArrayIndexX = 0; CursX = 0; ArrayIndexY++; CursY++; if (ArrayIndexY == 13) ArrayIndexY = 0; }
         int j = 12;
         // Copies the whole grid in flipped row order: with j = 12, grid row 0 maps to LongLvl[24,
         // ...] and grid row 12 to LongLvl[0, ...]. Setting i = -1 restarts the column loop for the
