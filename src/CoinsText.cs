@@ -9,6 +9,6 @@ public class CoinsText : MonoBehaviour
     void Update()
     {
         // Label prefix comes from the localized text table.
-        Coins.text = (TextLibrary.load[7] + GameManager.Coins.ToString()).ToString();
+        Coins.text = TextLibrary.load[7] + GameManager.Coins.ToString();
     }
 }

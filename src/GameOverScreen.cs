@@ -18,12 +18,12 @@ public class GameOverScreen : MonoBehaviour {
         if (Application.loadedLevel == 10)
         {
             // The wave number is already one past the last finished wave, hence the minus one.
-            ScoreText.text = (TextLibrary.load[59] + (WaveController.wavenum - 1) + "\n" + TextLibrary.load[60] + LevelManager.TanksKills).ToString();
+            ScoreText.text = TextLibrary.load[59] + (WaveController.wavenum - 1) + "\n" + TextLibrary.load[60] + LevelManager.TanksKills;
 
         }
         else
         {
-            ScoreText.text = (TextLibrary.load[59] + (WaveController.wavenum - 1) + "\n" + TextLibrary.load[60] + LevelManager.TanksKills + "\n" + TextLibrary.load[61] + WaveController.coinsearn).ToString();
+            ScoreText.text = TextLibrary.load[59] + (WaveController.wavenum - 1) + "\n" + TextLibrary.load[60] + LevelManager.TanksKills + "\n" + TextLibrary.load[61] + WaveController.coinsearn;
 
         }
 

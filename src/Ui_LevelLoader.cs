@@ -10,7 +10,7 @@ public class Ui_LevelLoader : MonoBehaviour
     {
         // The level number is read from the button's own label text, so the label must hold a
         // plain integer.
-        LevelToLoad = int.Parse(gameObject.GetComponent<Text>().text.ToString());
+        LevelToLoad = int.Parse(gameObject.GetComponent<Text>().text);
     }
 
     public void LoadLevel()
