@@ -30,7 +30,7 @@ public class CreateLevelBoard : MonoBehaviour {
 	private bool addGameObject;
 	public Vector2[] clearPisition;
 	private int intr;
-	private int run;
+	private int tile;
 	private GameObject instance;
 	private GameObject Noinstance;
 	public static string LvlString;
@@ -206,10 +206,10 @@ public class CreateLevelBoard : MonoBehaviour {
                 }
                 else
                 {
-                    run = LongLvl[y + 12, x + 12];
+                    tile = LongLvl[y + 12, x + 12];
                     // The stored value picks the prefab directly, so prefabsFloat needs at least
                     // 14 entries (values 0..13).
-                    GameObject prefab = prefabsFloat[run];
+                    GameObject prefab = prefabsFloat[tile];
                     GameObject instance = Instantiate(prefab, new Vector3(x, y, 0f), Quaternion.identity) as GameObject;
                     instance.transform.SetParent(boardHolder);
                 }

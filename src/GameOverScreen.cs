@@ -8,7 +8,7 @@ public class GameOverScreen : MonoBehaviour {
 
     public Text ScoreText;
     public static GameObject[] enem;
-    private GameObject[] enemSpawner;
+    private GameObject[] enemBullets;
     private int killsRecorded;
 
     // Runs each time the screen is shown, so a game over after a revive shows and records again.
@@ -60,16 +60,16 @@ public class GameOverScreen : MonoBehaviour {
         // Enemies are hidden rather than destroyed, and the array is public static, so other code
         // can reach them; enemy bullets are destroyed.
         enem = GameObject.FindGameObjectsWithTag("Enemy");
-        enemSpawner = GameObject.FindGameObjectsWithTag("EnemyBullet");
+        enemBullets = GameObject.FindGameObjectsWithTag("EnemyBullet");
         
         for (int i = 0; i < enem.Length; i++)
         {
             enem[i].SetActive(false);
         }
 
-        for (int i = 0; i < enemSpawner.Length; i++)
+        for (int i = 0; i < enemBullets.Length; i++)
         {
-            Destroy(enemSpawner[i]);
+            Destroy(enemBullets[i]);
         }
     }
 }

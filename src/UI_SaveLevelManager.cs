@@ -9,7 +9,7 @@ public class UI_SaveLevelManager : MonoBehaviour
 
     public GameObject[] levels;
     public static string regime;
-    private int retur;
+    private int appliedRegime;
 
     void Awake()
     {
@@ -52,8 +52,9 @@ public class UI_SaveLevelManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // retur stops the loop from running every frame; it runs again only when the mode changes.
-        if (regime == "LoadLevel" && retur != 1)
+        // appliedRegime stops the loop from running every frame; it runs again only when the mode
+        // changes.
+        if (regime == "LoadLevel" && appliedRegime != 1)
         {
             for (int i = 0; i < levels.Length; i++)
             {
@@ -62,10 +63,10 @@ public class UI_SaveLevelManager : MonoBehaviour
                     levels[i].GetComponent<Button>().interactable = false;
                 }
             }
-            retur = 1;
+            appliedRegime = 1;
         }
 
-        if (regime == "SaveLevel" && retur != 2)
+        if (regime == "SaveLevel" && appliedRegime != 2)
         {
             for (int i = 0; i < levels.Length; i++)
             {
@@ -75,7 +76,7 @@ public class UI_SaveLevelManager : MonoBehaviour
                     levels[i].GetComponent<Button>().interactable = true;
                 }
             }
-            retur = 2;
+            appliedRegime = 2;
         }
     }
 }

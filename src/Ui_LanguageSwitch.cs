@@ -25,16 +25,16 @@ public class Ui_LanguageSwitch : MonoBehaviour
     public void NextLevelPage()
     {
         TextLibrary.lang++;
-        CheckLevelsPages();
+        CheckLanguage();
     }
 
     public void PrevLevelPage()
     {
         TextLibrary.lang--;
-        CheckLevelsPages();
+        CheckLanguage();
     }
 
-    private void CheckLevelsPages()
+    private void CheckLanguage()
     {
         // Wraps around, so moving past the last language returns to 1 and moving below 1 goes to
         // the last.
