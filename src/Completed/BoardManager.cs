@@ -120,9 +120,8 @@ namespace Completed
                         // tile, so floorTiles must not be empty.
                         if (this.addGameObject)
                         {
-                            GameObject star = floorTiles[0];
                             GameObject instance =
-                           Instantiate(star, new Vector3(pos.x, pos.y, 0f), Quaternion.identity) as GameObject;
+                           Instantiate(floorTiles[0], new Vector3(pos.x, pos.y, 0f), Quaternion.identity) as GameObject;
 
                             //Set the parent of our newly instantiated object instance to boardHolder, this is just organizational to avoid cluttering hierarchy.
                             instance.transform.SetParent(boardHolder);
@@ -130,11 +129,10 @@ namespace Completed
                         else
                         {
                             //Choose a random tile from our array of floor tile prefabs and prepare to instantiate it.
-                            int InRandom = UnityEngine.Random.Range(0, floorTiles.Length);
-                            GameObject starSky = floorTiles[InRandom];
+                            GameObject starSky = floorTiles[UnityEngine.Random.Range(0, floorTiles.Length)];
 
 
-                            //Instantiate the GameObject instance using the prefab chosen for toInstantiate at the Vector3 corresponding to current grid position in loop, cast it to GameObject.
+                            //Instantiate the GameObject instance using the prefab chosen for starSky at the Vector3 corresponding to current grid position in loop, cast it to GameObject.
                             GameObject instanceStar =
                                 Instantiate(starSky, new Vector3(x, y, 0f), Quaternion.identity) as GameObject;
 
